@@ -1,0 +1,105 @@
+using UnityEngine;
+
+[System.Serializable]
+
+public class PauseMenu : MonoBehaviour {
+
+public GameObject[] objects;
+public Collider[] colliders;
+public AudioSource[] noises;
+public bool[] one;
+public float timescale;
+public bool paws;
+public GameObject uiroot;
+
+private static void SetAlpha(GameObject obj, float alpha){
+Color color=obj.renderer.material.color;
+color.a=alpha;
+obj.renderer.material.color=color;
+}
+
+public void Update () {
+var control=true;
+for (int xds=0; xds< Input.touchCount;xds++){
+		if(Input.GetTouch(xds).phase==TouchPhase.Began){
+		Ray ray =Camera.main.ScreenPointToRay(Input.GetTouch(xds).position);
+		RaycastHit hit;
+			// A single touch can hit both the pause and resume colliders in one frame, and this
+			// branch disables the pause collider before the resume check runs.
+			if (this.gameObject.collider.Raycast(ray,out hit,9000)) {
+				if(!PlayerPrefs.HasKey("RemoveAds")){
+				Debug.Log("playchart");
+				Chartboost.cacheInterstitial("default");
+ 				Chartboost.showInterstitial("default");
+ 				}
+ 				Debug.Log("pausemenu");
+ 				uiroot.SendMessage("Pausecontrol");
+				objects[1].renderer.enabled=true;
+				// This is a partial alpha for the dimming overlay. The resume branch resets it to
+				// 0.
+				SetAlpha(objects[1],0.14117f);
+				objects[2].renderer.enabled=true;
+				objects[2].collider.enabled=true;
+				objects[3].renderer.enabled=true;
+				objects[3].collider.enabled=true;
+				objects[4].renderer.enabled=true;
+				objects[4].collider.enabled=true;
+				objects[5].renderer.enabled=true;
+				this.collider.enabled=false;
+				this.renderer.enabled=false;
+				objects[6].audio.Play();
+				paws=true;
+				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
+				foreach (Collider wasd in colliders){wasd.enabled=false;}
+				// Only sources that are playing at pause time are flagged, so resume restarts just
+				// those. Flags are never cleared here, so a source flagged once is restarted on
+				// every later resume.
+				if(noises[0].isPlaying==control){one[0]=true;}
+				if(noises[1].isPlaying==control){one[1]=true;}
+				if(noises[2].isPlaying==control){one[2]=true;}
+				if(noises[3].isPlaying==control){one[3]=true;}
+				if(noises[4].isPlaying==control){one[4]=true;}
+				if(noises[5].isPlaying==control){one[5]=true;}
+				if(noises[6].isPlaying==control){one[6]=true;}
+				foreach (AudioSource noiyze in noises){
+					noiyze.Pause();
+				}
+				// The previous scale is saved before it is zeroed, so resume restores it. A second
+				// pause without a resume in between would save 0.
+				timescale= Time.timeScale;
+				Time.timeScale=0;
+			
+			}
+			if (objects[2].collider.Raycast(ray,out hit,9000)) {
+				Debug.Log("resumemenu");
+				uiroot.SendMessage("Resumecontrol");
+				objects[1].renderer.enabled=false;
+				SetAlpha(objects[1],0);
+				objects[2].renderer.enabled=false;
+				objects[2].collider.enabled=false;
+				objects[3].renderer.enabled=false;
+				objects[3].collider.enabled=false;
+				objects[4].renderer.enabled=false;
+				objects[4].collider.enabled=false;
+				objects[5].renderer.enabled=false;
+				this.collider.enabled=true;
+				this.renderer.enabled=true;
+				foreach (Collider wasdee in colliders){wasdee.enabled=true;}
+				if(one[0]==control){noises[0].Play();}
+				if(one[1]==control){noises[1].Play();}
+				if(one[2]==control){noises[2].Play();}
+				if(one[3]==control){noises[3].Play();}
+				if(one[4]==control){noises[4].Play();}
+				if(one[5]==control){noises[5].Play();}
+				if(one[6]==control){noises[6].Play();}
+				// Play() restarts the flagged sources from the beginning instead of continuing
+				// from where they were paused.
+				Time.timeScale=timescale;
+				paws=false;
+				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
+
+			}
+		}
+	}
+}
+}
