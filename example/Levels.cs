@@ -61,6 +61,7 @@ public static class Levels {
 	/// </summary>
 	public static void Play() {
 		var uiroot = Make("uiroot");
+		uiroot.AddComponent<TimeAchievement>();
 		var player = Visual("player", 0, 0, true, 1);
 		player.transform.localScale = new Vector3(120, 4, 2);
 		player.tag = "Player";

@@ -9,8 +9,12 @@ using Xunit;
 public class Game {
 	readonly StringWriter output = new StringWriter();
 
-	/// <summary>Loads the level with PlayerPrefs in a fresh file holding these KEY=VALUE lines.</summary>
+	/// <summary>
+	/// A fresh run of the game that loads the level, with PlayerPrefs in a fresh file holding these
+	/// KEY=VALUE lines.
+	/// </summary>
 	public Game(int level, params string[] prefs) {
+		EnemyManager.TimeAchievementOnce = false;
 		PrefsFile = Path.GetTempFileName();
 		File.WriteAllLines(PrefsFile, prefs);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);

@@ -202,6 +202,8 @@ public class GameTests {
 		Assert.True(game["home"].collider.enabled);
 		Assert.True(game["endscreen"].renderer.enabled);
 		Assert.False(EnemyManager.TimeAchievementOnce);
+		Assert.False(Script<TimeAchievement>(game, "uiroot").counting);
+		Assert.DoesNotContain("has no receiver", output);
 		var prefs = System.IO.File.ReadAllLines(game.PrefsFile);
 		Assert.Contains("1stPlace=42", prefs);
 		Assert.Contains("CurrentScore=42", prefs);
@@ -278,7 +280,9 @@ public class GameTests {
 		var at = walker.transform.position;
 		game.Run("wait 1");
 		Assert.Equal(at, walker.transform.position);
-		Assert.Contains("resumemenu", game.Run("tap resume", "wait 0.1"));
+		output += game.Run("tap resume", "wait 0.1");
+		Assert.Contains("resumemenu", output);
+		Assert.DoesNotContain("has no receiver", output);
 		Assert.Equal(scale, Time.timeScale);
 		Assert.True(game["music"].audio.isPlaying);
 		Assert.True(game["launcher1"].collider.enabled);
@@ -308,5 +312,15 @@ public class GameTests {
 		Assert.NotEqual(target.x, camera.rotation.x, 2);
 		game.Run("wait 2");
 		Assert.Equal(target.x, camera.rotation.x, 2);
+	}
+
+	[Fact]
+	public void PlayTimeReportsEachSpanOnceNotCountingPauses() {
+		var game = QuietField();
+		var output = game.Run("tap pause", "wait 100", "tap resume", "wait 150");
+		Assert.DoesNotContain("ACHIEVEMENT_TIME", output);
+		output = game.Run("wait 31");
+		Assert.Single(output.Split('\n'), "Social.ReportProgress ACHIEVEMENT_TIME_180 100");
+		Assert.DoesNotContain("ACHIEVEMENT_TIME_300", output);
 	}
 }
