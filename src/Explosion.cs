@@ -252,12 +252,11 @@ public class Explosion : MonoBehaviour
 				// the third sphere.
 				if (numbers[0]==2)
 				{
-					if (numbers[8]>=12)
+					if (numbers[8]>=10)
 					cues[5]=true;					
 				}
 				
-				// At step 10 this stage hides, before step 12 is reached, so cues[5] can only be
-				// set if numbers[8] skips past 10 within one frame.
+				// At step 10 this stage hides, on the step that starts the fourth sphere.
 				if (numbers[8]>=10)
 				{
 			    					
@@ -293,7 +292,7 @@ public class Explosion : MonoBehaviour
 					numbers[4]= numbers[13] + 0.01f;
 				}
 				
-				if (numbers[9]>=12)
+				if (numbers[9]>=10)
 				cues[6]=true;
 				
 				if (numbers[9]>=10)

@@ -35,9 +35,8 @@ public class HoseOutro : MonoBehaviour
 				gameObject[i].renderer.material.color = c;
 			}
 			
-			// Alpha is still at least zero on the first faded frame, so all hoses are hidden
-			// almost at once rather than after the fade ends.
-			if (hoses[1].renderer.material.color.a >=0)
+			// All hoses are hidden once the fade has taken hoses[1] to zero alpha.
+			if (hoses[1].renderer.material.color.a <=0)
 			{
 				int i1 =0;
 			

@@ -323,4 +323,41 @@ public class GameTests {
 		Assert.Single(output.Split('\n'), "Social.ReportProgress ACHIEVEMENT_TIME_180 100");
 		Assert.DoesNotContain("ACHIEVEMENT_TIME_300", output);
 	}
+
+	[Fact]
+	public void DeathExplosionChainsThroughAllFiveSpheresAndResets() {
+		var game = new Game(2);
+		game.Run("wait 0.1");
+		var explosion = Script<Explosion>(game, "explosion0");
+		game["explosion0"].SendMessage("Location", new Vector4 { w = 2 });
+		bool fourth = false, fifth = false;
+		for (int frame = 0; frame < 120; frame++) {
+			game.Run("wait 0.0167");
+			fourth |= explosion.explosionSphere[3].renderer.enabled;
+			fifth |= explosion.explosionSphere[4].renderer.enabled;
+		}
+		Assert.True(fourth);
+		Assert.True(fifth);
+		Assert.False(explosion.cues[0]);
+		Assert.All(explosion.explosionSphere, s => Assert.False(s.renderer.enabled));
+		Assert.Equal(8.5f, explosion.explosionSphere[3].transform.localScale.x);
+		Assert.Equal(6f, explosion.explosionSphere[4].transform.localScale.x);
+		game["explosion0"].SendMessage("Location", new Vector4 { w = 2 });
+		game.Run("wait 0.0167");
+		Assert.True(explosion.explosionSphere[0].renderer.enabled);
+	}
+
+	[Fact]
+	public void HosesFadeAtGameOverThenHide() {
+		var game = new Game(2);
+		game.Run("wait 0.1");
+		game["hose1"].renderer.enabled = game["hose2"].renderer.enabled = true;
+		game["hoseoutro"].SendMessage("GameOver");
+		game.Run("wait 0.2");
+		Assert.True(game["hose1"].renderer.enabled);
+		Assert.InRange(game["hose2"].renderer.material.color.a, 0.01f, 0.99f);
+		game.Run("wait 0.6");
+		Assert.False(game["hose1"].renderer.enabled);
+		Assert.False(game["hose2"].renderer.enabled);
+	}
 }
