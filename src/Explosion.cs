@@ -256,7 +256,7 @@ public class Explosion : MonoBehaviour
 					cues[5]=true;					
 				}
 				
-				// At step 10 this stage hides, on the step that starts the fourth sphere.
+				// At step 10 this stage hides; variant 2 starts the fourth sphere on the same step.
 				if (numbers[8]>=10)
 				{
 			    					
