@@ -13,9 +13,9 @@ namespace UnityEngine {
 	public class Material : Object {
 		public Color color = new Color(1, 1, 1, 1);
 		public Texture mainTexture;
-		internal Vector2 offset;
 
-		public void SetTextureOffset(string propertyName, Vector2 offset) { this.offset = offset; }
+		/// <summary>Nothing is drawn, so a texture's offset changes nothing.</summary>
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
 	}
 
 	public class Renderer : Component {

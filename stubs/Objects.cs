@@ -62,9 +62,9 @@ namespace UnityEngine {
 			int received = 0;
 			if (activeSelf) {
 				foreach (var c in components.ToArray()) {
-					var method = c is MonoBehaviour ? Method(c.GetType(), methodName) : null;
+					var (method, takesValue) = c is MonoBehaviour ? Method(c.GetType(), methodName) : (null, false);
 					if (method == null) continue;
-					method.Invoke(c, method.GetParameters().Length == 1 ? new[] { value } : null);
+					method.Invoke(c, takesValue ? new[] { value } : null);
 					received++;
 				}
 			}
@@ -80,15 +80,17 @@ namespace UnityEngine {
 
 		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string), (MethodInfo, bool)> methods = new Dictionary<(Type, string), (MethodInfo, bool)>();
 
-		internal static MethodInfo Method(Type type, string name) {
-			if (!methods.TryGetValue((type, name), out var method)) {
-				method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (method != null && method.GetParameters().Length > 1) method = null;
-				methods[(type, name)] = method;
+		/// <summary>The method of that name taking no parameter or one, and whether it takes one.</summary>
+		internal static (MethodInfo method, bool takesValue) Method(Type type, string name) {
+			if (!methods.TryGetValue((type, name), out var found)) {
+				var method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				int parameters = method == null ? 0 : method.GetParameters().Length;
+				found = parameters > 1 ? (null, false) : (method, parameters == 1);
+				methods[(type, name)] = found;
 			}
-			return method;
+			return found;
 		}
 	}
 

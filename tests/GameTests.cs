@@ -5,8 +5,8 @@ using Xunit;
 public class GameTests {
 	static T Script<T>(Game game, string name) where T : Component { return game[name].GetComponent<T>(); }
 
-	static int ActiveEnemies(Game game) {
-		return Host.objects.Select(o => o.GetComponent<EnemyAI>()).Count(e => e != null && e.cues[3]);
+	static GameObject[] ActiveEnemies() {
+		return Host.objects.Where(o => o.GetComponent<EnemyAI>() != null && o.GetComponent<EnemyAI>().cues[3]).ToArray();
 	}
 
 	/// <summary>Plays into the game past the intro, with the spawner stopped and the field cleared.</summary>
@@ -52,8 +52,8 @@ public class GameTests {
 		game.Run("wait 14.1");
 		var manager = Script<EnemyManager>(game, "enemies");
 		Assert.Equal(1, manager.numbers[10]);
-		Assert.InRange(ActiveEnemies(game), 1, 3);
-		var walker = Host.objects.First(o => o.GetComponent<EnemyAI>() != null && o.GetComponent<EnemyAI>().cues[3]);
+		Assert.InRange(ActiveEnemies().Length, 1, 3);
+		var walker = ActiveEnemies()[0];
 		float z = walker.transform.position.z;
 		game.Run("wait 2");
 		Assert.Equal(2, manager.numbers[10]);
@@ -86,7 +86,7 @@ public class GameTests {
 		Assert.True(missile.transform.position.z > 10);
 		Assert.True(missile.transform.localScale.x > 1);
 		var output = game.Run("wait 5");
-		Assert.Equal(0, ActiveEnemies(game));
+		Assert.Equal(0, ActiveEnemies().Length);
 		Assert.Equal("7", game["score"].GetComponent<TextMesh>().text);
 		Assert.Contains("Social.ReportProgress YOUR_ACHIEVEMENT_ID_1 100", output);
 		Assert.Contains("Social.ReportProgress YOUR_ACHIEVEMENT_ID_2 100", output);
@@ -276,7 +276,7 @@ public class GameTests {
 		Assert.True(game["resume"].renderer.enabled);
 		Assert.False(game["launcher1"].collider.enabled);
 		Assert.False(game["music"].audio.isPlaying);
-		var walker = Host.objects.First(o => o.GetComponent<EnemyAI>() != null && o.GetComponent<EnemyAI>().cues[3]);
+		var walker = ActiveEnemies()[0];
 		var at = walker.transform.position;
 		game.Run("wait 1");
 		Assert.Equal(at, walker.transform.position);
