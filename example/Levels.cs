@@ -15,6 +15,7 @@ public static class Levels {
 		var logo = Make("splash").AddComponent<LogoAnimation>();
 		logo.objects = new[] { Visual("logo", 0, 0, true, 1), Visual("black", 0, 0, true, 0) };
 		logo.numbers = new float[5];
+		logo.numbers[2] = 1;
 		logo.cues = new bool[4];
 		logo.cues[1] = true;
 	}

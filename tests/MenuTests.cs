@@ -5,7 +5,9 @@ public class MenuTests {
 	[Fact]
 	public void SplashFadesThenLoadsTheMenu() {
 		var game = new Game(0);
-		Assert.DoesNotContain("LoadLevel", game.Run("wait 2"));
+		game.Run("wait 0.3");
+		Assert.InRange(game["logo"].renderer.material.color.a, 0.01f, 0.99f);
+		Assert.DoesNotContain("LoadLevel", game.Run("wait 1.7"));
 		Assert.True(game["logo"].renderer.material.color.a <= 0);
 		Assert.Equal(0, game["black"].renderer.material.color.a, 3);
 		var output = game.Run("wait 2");
