@@ -202,20 +202,22 @@ public static class Levels {
 			hoses.fastTexture = new Texture();
 		}
 
+		var replay = Button("replay", -10, 20, false, false);
+		var home = Button("home", 10, 20, false, false);
 		var pause = Button("pause", 60, 40, true, true);
 		var resume = Button("resume", 0, 10, false, false);
 		var pauseMenu = pause.AddComponent<PauseMenu>();
 		pauseMenu.objects = new GameObject[8];
 		pauseMenu.objects[1] = Visual("overlay", 0, 0, false, 0, -10);
 		pauseMenu.objects[2] = resume;
+		pauseMenu.objects[3] = replay;
+		pauseMenu.objects[4] = home;
 		pauseMenu.objects[7] = player;
 		Fill(pauseMenu.objects, "pause");
 		pauseMenu.colliders = launchers.Select(l => l.collider).ToArray();
 		pauseMenu.one = new bool[7];
 		pauseMenu.uiroot = uiroot;
 
-		var replay = Button("replay", -10, 20, false, false);
-		var home = Button("home", 10, 20, false, false);
 		var black = Visual("blackout", 0, 0, true, 0, -20);
 		foreach (var (button, other, level) in new[] { (replay, home, 2), (home, replay, 1) }) {
 			var exit = button.AddComponent<GameOverButton>();

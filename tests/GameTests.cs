@@ -290,6 +290,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void PauseScreenOffersReplayAndHomeUntilResumed() {
+		var game = new Game(2);
+		game.Run("wait 20", "tap pause", "wait 0.1", "tap resume", "wait 0.1");
+		Assert.False(game["replay"].renderer.enabled || game["replay"].collider.enabled);
+		Assert.False(game["home"].renderer.enabled || game["home"].collider.enabled);
+		game.Run("tap pause", "wait 0.1");
+		Assert.True(game["replay"].renderer.enabled && game["replay"].collider.enabled);
+		Assert.Contains("LoadLevel 1", game.Run("tap home", "wait 5"));
+	}
+
+	[Fact]
 	public void HosesBurstThenScrollConstantlyAfterTwoHundredSeconds() {
 		var game = QuietField();
 		var hose = Script<Hoses>(game, "hose2");
