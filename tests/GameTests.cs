@@ -86,7 +86,7 @@ public class GameTests {
 		Assert.True(missile.transform.position.z > 10);
 		Assert.True(missile.transform.localScale.x > 1);
 		var output = game.Run("wait 5");
-		Assert.Equal(0, ActiveEnemies().Length);
+		Assert.Empty(ActiveEnemies());
 		Assert.Equal("7", game["score"].GetComponent<TextMesh>().text);
 		Assert.Contains("Social.ReportProgress YOUR_ACHIEVEMENT_ID_1 100", output);
 		Assert.Contains("Social.ReportProgress YOUR_ACHIEVEMENT_ID_2 100", output);
