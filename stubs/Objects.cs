@@ -104,8 +104,8 @@ namespace UnityEngine {
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) { gameObject.SendMessageUpwards(methodName, options); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { gameObject.SendMessageUpwards(methodName, value, options); }
 	}
 
 	public class MonoBehaviour : Component {
