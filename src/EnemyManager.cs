@@ -218,7 +218,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[3] == 1) {
 							numbers[3] = 2;
 						}
-						if (numbers[3] != 1) {
+						else if (numbers[3] != 1) {
 							numbers[3] -= 1;
 						}
 					}
@@ -226,7 +226,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[6] == 1) {
 							numbers[6] = 2;
 						}
-						if (numbers[6] != 1) {
+						else if (numbers[6] != 1) {
 							numbers[6] -= 1;
 						}
 					}
@@ -308,7 +308,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[4] == 1) {
 							numbers[4] = 2;
 						}
-						if (numbers[4] != 1) {
+						else if (numbers[4] != 1) {
 							numbers[4] -= 1;
 						}
 					}
@@ -316,7 +316,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[7] == 1) {
 							numbers[7] = 2;
 						}
-						if (numbers[7] != 1) {
+						else if (numbers[7] != 1) {
 							numbers[7] -= 1;
 						}
 					}
@@ -324,7 +324,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[4] == 1) {
 							numbers[4] = 2;
 						}
-						if (numbers[4] != 1) {
+						else if (numbers[4] != 1) {
 							numbers[4] -= 1;
 						}
 					}
@@ -332,7 +332,7 @@ public class EnemyManager: MonoBehaviour {
 						if (numbers[7] == 1) {
 							numbers[7] = 2;
 						}
-						if (numbers[7] != 1) {
+						else if (numbers[7] != 1) {
 							numbers[7] -= 1;
 						}
 					}

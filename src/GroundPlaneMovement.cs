@@ -18,7 +18,7 @@ public class GroundPlaneMovement : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (Time.timeSinceLevelLoad>=timer)
+		while (Time.timeSinceLevelLoad>=timer)
 		{
 			ypos+=0.0008f;
 			// Translate moves the plane in local space, so it rises along its own up axis.

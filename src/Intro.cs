@@ -273,7 +273,8 @@ public class Intro : UnityEngine.MonoBehaviour {
 		if (cues[10] == rw) {
 			// Each cue plays its sound once, inside a short window, and then clears its flag. The
 			// windows between 5.1 and 6.2 s are staggered so the sounds and reveals happen in
-			// sequence.
+			// sequence; the last three, narrower than a fast-forwarded frame (about 0.17 s), have
+			// no end, so a skip cannot step over them.
 			if (numbers[2] >= 5.1F && numbers[2] <= 5.3F) {
 				gameobjects[32].audio.Play();
 				gameobjects[54].renderer.enabled = true;
@@ -295,21 +296,21 @@ public class Intro : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (cues[13] == rw) {
-			if (numbers[2] >= 5.75F && numbers[2] <= 5.86F) {
+			if (numbers[2] >= 5.75F) {
 				gameobjects[35].audio.Play();
 				gameobjects[57].renderer.enabled = true;
 				cues[13] = false;
 			}
 		}
 		if (cues[14] == rw) {
-			if (numbers[2] >= 5.9F && numbers[2] <= 6.03F) {
+			if (numbers[2] >= 5.9F) {
 				gameobjects[36].audio.Play();
 				gameobjects[58].renderer.enabled = true;
 				cues[14] = false;
 			}
 		}
 		if (cues[15] == rw) {
-			if (numbers[2] >= 6.05F && numbers[2] <= 6.2F) {
+			if (numbers[2] >= 6.05F) {
 				gameobjects[37].audio.Play();
 				gameobjects[59].renderer.enabled = true;
 				cues[15] = false;

@@ -64,8 +64,8 @@ public class MainMenu : MonoBehaviour {
 	}
 	public void Update () {
 		var control=true;
-		// numbers[0] is reassigned every frame, so the "+=0.05f" in each step below only moves
-		// that step's next-due time and leaves the clock for later frames untouched.
+		// numbers[0] is the level time for this frame; each step below sets only its own next-due
+		// time from it, so every phase in the frame reads the same clock.
 		numbers[0]= Time.timeSinceLevelLoad;
 		
 		if(cues[0]==control){
@@ -79,7 +79,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		// Each fade step runs at most once per 0.05 s of level time. For example, a 0.02 decrease
 		// every 0.05 s takes 1 down to 0.15 in about 2.1 s.
-		numbers[1]=numbers[0]+=0.05f;
+		numbers[1]=numbers[0]+0.05f;
 		}	
 		}
 		if(cues[1]==control){
@@ -98,7 +98,7 @@ public class MainMenu : MonoBehaviour {
 			}
 			cues[1]=false;
 		}
-		numbers[3]=numbers[0]+=0.05f;
+		numbers[3]=numbers[0]+0.05f;
 		}
 		}
 		if(cues[9]==control){
@@ -113,6 +113,7 @@ public class MainMenu : MonoBehaviour {
 		if (numbers[14]<=0){
 			numbers[15]=0.025f;
 		}
+		numbers[13]=numbers[0]+0.05f;
 		}
 		}
 		if(cues[2]==control){
@@ -127,7 +128,7 @@ public class MainMenu : MonoBehaviour {
 			cues[3]=true;
 			cues[2]=false;
 		}
-		numbers[5]=numbers[0]+=0.05f;
+		numbers[5]=numbers[0]+0.05f;
 		}
 		}
 		if(cues[3]==control){
@@ -140,7 +141,7 @@ public class MainMenu : MonoBehaviour {
 			cues[4]=true;
 			cues[3]=false;
 		}
-		numbers[7]=numbers[0]+=0.05f;
+		numbers[7]=numbers[0]+0.05f;
 		}
 		}
 		if(cues[11]==control){
@@ -164,7 +165,7 @@ public class MainMenu : MonoBehaviour {
 				}
 				cues[11]=false;
 			}	
-		numbers[16]=numbers[0]+=0.05f;
+		numbers[16]=numbers[0]+0.05f;
 		}
 		// These run on every frame while cues[11] is set, which stops the menu-wide fade and
 		// resets its progress while the panel is fading in.
@@ -192,7 +193,7 @@ public class MainMenu : MonoBehaviour {
 				cues[13]=false;
 				}
 			}	
-		numbers[19]=numbers[0]+=0.05f;
+		numbers[19]=numbers[0]+0.05f;
 		}
 		}
 	
@@ -299,7 +300,7 @@ public class MainMenu : MonoBehaviour {
 				cues[10]=false;
 				}
 			}	
-		numbers[11]=numbers[0]+=0.05f;
+		numbers[11]=numbers[0]+0.05f;
 		}
 		}
 	}

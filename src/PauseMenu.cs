@@ -52,8 +52,7 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
 				foreach (Collider wasd in colliders){wasd.enabled=false;}
 				// Only sources that are playing at pause time are flagged, so resume restarts just
-				// those. Flags are never cleared here, so a source flagged once is restarted on
-				// every later resume.
+				// those. Resume clears the flags, so each pause flags its own.
 				if(noises[0].isPlaying==control){one[0]=true;}
 				if(noises[1].isPlaying==control){one[1]=true;}
 				if(noises[2].isPlaying==control){one[2]=true;}
@@ -92,6 +91,7 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				if(one[4]==control){noises[4].Play();}
 				if(one[5]==control){noises[5].Play();}
 				if(one[6]==control){noises[6].Play();}
+				System.Array.Clear(one,0,one.Length);
 				// Play() restarts the flagged sources from the beginning instead of continuing
 				// from where they were paused.
 				Time.timeScale=timescale;
