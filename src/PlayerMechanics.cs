@@ -24,12 +24,9 @@ public class PlayerMechanics : MonoBehaviour {
 	/// Hides objects[6] by zeroing its alpha; Update fades it back in after death.
 	/// </summary>
 	public virtual void Start() {
-		int a = 0;
 		Color c = objects[6].renderer.material.color;
-		float f;
-		c.a = f = a;
-		Color @object6Color;
-		objects[6].renderer.material.color = @object6Color = c;
+		c.a = 0;
+		objects[6].renderer.material.color = c;
 		objects[32].audio.Play();
 		objects[33].audio.PlayDelayed((float)18.15);
 	}
@@ -40,8 +37,7 @@ public class PlayerMechanics : MonoBehaviour {
 	/// cues[1] blocks all damage in OnTriggerEnter while set.
 	/// </summary>
 	public virtual void Invincible(bool inv) {
-		bool g = true;
-		if (inv == g)
+		if (inv)
 			cues[1] = true;
 		if (!inv)
 			cues[1] = false;
@@ -51,27 +47,19 @@ public class PlayerMechanics : MonoBehaviour {
 	/// hit for this call.
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider obj) {
-		bool h = true;
-		GameObject[] d;
-		int e;
-		int i;
 		if (!cues[1]) {
 			if (obj.gameObject.CompareTag("Enemy") && !cues[0]) {
-				Texture _a;
-				materials[0].mainTexture = _a = textures[0];
-				Texture _b;
-				materials[1].mainTexture = _b = textures[2];
+				materials[0].mainTexture = textures[0];
+				materials[1].mainTexture = textures[2];
 				cues[4] = true;
 			}
 			if (obj.gameObject.CompareTag("Ammo") && !cues[0]) {
-				Texture _c;
-				materials[0].mainTexture = _c = textures[1];
-				Texture _d;
-				materials[1].mainTexture = _d = textures[3];
+				materials[0].mainTexture = textures[1];
+				materials[1].mainTexture = textures[3];
 				objects[29].audio.Play();
 				cues[4] = true;
 			}
-			if (cues[4] == h) {
+			if (cues[4]) {
 				// numbers[0] is both remaining health and the index of the health icon to hide, so
 				// objects must hold one icon per point of health.
 				objects[(int)numbers[0]].renderer.enabled = false;
@@ -101,10 +89,8 @@ public class PlayerMechanics : MonoBehaviour {
 					if (!gameObject.animation.IsPlaying("Death")) {
 						// Slow motion for the death; Update's speed-up stops once health is zero.
 						Time.timeScale = (float)0.2;
-						d = enders;
-						for (e = 0, i = d.Length; e < i; e++) {
-							GameObject _5 = d[e];
-							_5.SendMessageUpwards("GameOver", SendMessageOptions.DontRequireReceiver);
+						foreach (GameObject ender in enders) {
+							ender.SendMessageUpwards("GameOver", SendMessageOptions.DontRequireReceiver);
 						}
 						gameObject.animation.CrossFade("Death", (float)0.3);
 						objects[6].renderer.enabled = true;
@@ -152,7 +138,6 @@ public class PlayerMechanics : MonoBehaviour {
 		obj.gameObject.SendMessageUpwards("DeadAmmo", SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void Update() {
-		bool j = true;
 		numbers[6] = Time.timeSinceLevelLoad;
 		// After 30 seconds the game speeds up by 0.009 once per second while alive and unpaused;
 		// numbers[2] holds the next allowed time.
@@ -162,7 +147,7 @@ public class PlayerMechanics : MonoBehaviour {
 		}
 		// Runs after death until cues[3] ends it; numbers[3] throttles steps to one per 0.08 s of
 		// level time.
-		if (cues[0] == j && !cues[3] && !(numbers[6] < numbers[5]) && !(numbers[6] < numbers[3])) {
+		if (cues[0] && !cues[3] && !(numbers[6] < numbers[5]) && !(numbers[6] < numbers[3])) {
 			// numbers[4] rises 0.002 per step, so reaching 0.125 takes about 63 steps.
 			numbers[4] = numbers[4] + 2E-3f;
 			if (!(numbers[4] < (float)0.125)) {
@@ -212,28 +197,19 @@ public class PlayerMechanics : MonoBehaviour {
 			// Fades objects[6] to numbers[4] and objects[11] and objects[12] eight times faster,
 			// so those reach full alpha near 0.125.
 			if (!cues[2]) {
-				float _e = numbers[4];
 				Color c0 = objects[6].renderer.material.color;
-				float f0;
-				c0.a = f0 = _e;
-				Color @object6Color;
-				objects[6].renderer.material.color = @object6Color = c0;
-				float _f = numbers[4] * 8;
+				c0.a = numbers[4];
+				objects[6].renderer.material.color = c0;
 				Color c1 = objects[11].renderer.material.color;
-				float f1;
-				c1.a = f1 = _f;
-				Color @object11Color;
-				objects[11].renderer.material.color = @object11Color = c1;
-				float _g = numbers[4] * 8;
+				c1.a = numbers[4] * 8;
+				objects[11].renderer.material.color = c1;
 				Color c2 = objects[12].renderer.material.color;
-				float f2;
-				c2.a = f2 = _g;
-				Color @object12Color;
-				objects[12].renderer.material.color = @object12Color = c2;
+				c2.a = numbers[4] * 8;
+				objects[12].renderer.material.color = c2;
 			}
 			// numbers[4] is not reset when cues[2] is set, so these thresholds are all already
 			// passed and they fire together.
-			if (cues[2] == j) {
+			if (cues[2]) {
 				if (!(numbers[4] < (float)0.05)) {
 					twitterbutton.gameObject.SetActive(true);
 					objects[8].renderer.enabled = true;

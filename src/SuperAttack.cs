@@ -13,8 +13,8 @@ public class SuperAttack : MonoBehaviour {
 	public virtual void GameOver() {
 		cues[0] = true;
 		cues[2] = true;
-		((GameObject)transforms[0].gameObject).renderer.enabled = false;
-		((GameObject)transforms[1].gameObject).renderer.enabled = false;
+		transforms[0].gameObject.renderer.enabled = false;
+		transforms[1].gameObject.renderer.enabled = false;
 	}
 	
 	/// <summary>
@@ -24,25 +24,19 @@ public class SuperAttack : MonoBehaviour {
 	public virtual void Increase() {
 		if (!cues[0]) {
 			numbers[0] = numbers[0] + 1;
-			float _a = transforms[0].localScale.z + numbers[2];
 			Vector3 v = transforms[0].localScale;
-			float _b;
-			v.z = _b = _a;
-			Vector3 localScaleVector;
-			transforms[0].localScale = localScaleVector = v;
-			((GameObject)transforms[0].gameObject).renderer.enabled = true;
+			v.z += numbers[2];
+			transforms[0].localScale = v;
+			transforms[0].gameObject.renderer.enabled = true;
 			if (!(numbers[0] < numbers[1])) {
 				numbers[3] = numbers[6] + (float)0.025;
 				cues[4] = false;
 				cues[1] = true;
 				numbers[0] = 0;
-				((GameObject)transforms[0].gameObject).renderer.enabled = false;
-				float _c = (float)0.0001;
+				transforms[0].gameObject.renderer.enabled = false;
 				Vector3 v0 = transforms[0].localScale;
-				float _d;
-				v0.z = _d = _c;
-				Vector3 localScaleVector0;
-				transforms[0].localScale = localScaleVector0 = v0;
+				v0.z = (float)0.0001;
+				transforms[0].localScale = v0;
 				// Each super attack raises the charges needed by 3, e.g. 5 then 8, and rescales
 				// the step to match.
 				numbers[1] = numbers[1] + 3;
@@ -57,11 +51,10 @@ public class SuperAttack : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool g = true;
 		numbers[6] = Time.timeSinceLevelLoad;
 		// One step per 0.025 s of level time: attack animation until step 20, shield grows from
 		// 40, ends at 120, about 3 seconds.
-		if ((cues[1] == g && !cues[0] && !(numbers[6] < numbers[3]))) {
+		if (cues[1] && !cues[0] && !(numbers[6] < numbers[3])) {
 			numbers[5] = numbers[5] + 1;
 			if (!(transforms[6].gameObject.animation.IsPlaying("Attack") || numbers[5] > 20)) {
 				transforms[6].gameObject.animation.CrossFade("Attack", (float)0.2);
@@ -100,13 +93,13 @@ public class SuperAttack : MonoBehaviour {
 			numbers[3] = numbers[6] + (float)0.025;
 		}
 		// cues[2] resets the attack; GameOver also sets it so an attack in progress is cancelled.
-		if (cues[2] == g) {
+		if (cues[2]) {
 			numbers[5] = 0;
 			numbers[4] = 0;
 			cues[1] = false;
 			cues[2] = false;
 		}
-		if (cues[3] == g) {
+		if (cues[3]) {
 			gameObject.SendMessage("Increase", SendMessageOptions.DontRequireReceiver);
 			cues[3] = false;
 		}
