@@ -55,7 +55,6 @@ public class AmmoAI: MonoBehaviour {
 		numbers[1] = numbers[0] + .2f;
 	}
 	public virtual void OnTriggerEnter (Collider obj) {
-		var bb = true;
 		// counting is reset only in DeadAmmo, so triggers 3 and 4 mean one shot passed through
 		// that many colliders.
 		counting += 1;
@@ -85,7 +84,7 @@ public class AmmoAI: MonoBehaviour {
 			}
 			// Order matters. SecondHit is checked before cues[2] is set, so the first enemy gets
 			// only Hit and every later enemy on the same shot gets SecondHit.
-			if (cues[2] == bb) {
+			if (cues[2]) {
 				obj.SendMessageUpwards("SecondHit", SendMessageOptions.DontRequireReceiver);
 				print("2hit" + cues[2]);
 			}
@@ -97,7 +96,6 @@ public class AmmoAI: MonoBehaviour {
 		}
 	}
 	public virtual void Update () {
-		var bc = true;
 		numbers[0] = Time.timeSinceLevelLoad;
 		// Movement is multiplied by timeScale, so a timeScale of 0 freezes the missile.
 		numbers[2] = Time.timeScale;
@@ -131,7 +129,7 @@ public class AmmoAI: MonoBehaviour {
 		}
 		// In flight the missile moves 0.19 units and grows 0.035 per axis each frame, so it grows
 		// larger the longer it flies. The lock stays set until DeadAmmo.
-		if (cues[1] == bc) {
+		if (cues[1]) {
 			transform.Translate(0, 0, .19f * numbers[2]);
 			transform.localScale = transform.localScale+new Vector3(.035f, .035f, .035f);
 			cues[0] = true;

@@ -15,8 +15,7 @@ public class CircularMovement: MonoBehaviour {
 		spin = false;
 	}
 	public virtual void Update () {
-		var ae = true;
-		if (spin == ae) {
+		if (spin) {
 			// Rotates about local Z at direct degrees per second, using smoothed frame time.
 			transform.Rotate(Vector3.forward * Time.smoothDeltaTime * direct);
 		}

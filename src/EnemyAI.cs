@@ -29,8 +29,7 @@ public class EnemyAI: MonoBehaviour {
 	/// Only active enemies react.
 	/// </summary>
 	public virtual void SuperAttack () {
-		var bb = true;
-		if (cues[3] == bb) {
+		if (cues[3]) {
 			numbers[3] -= 2;
 			if (numbers[3] > 0) {
 				objects[0].renderer.material.mainTexture = textures[1];
@@ -42,7 +41,7 @@ public class EnemyAI: MonoBehaviour {
 			if (numbers[3] <= 0) {
 				// The big flag must be read here, before it is cleared below, to choose the 3- or
 				// 1-point popup.
-				if (cues[1] == bb) {
+				if (cues[1]) {
 					objects[4].transform.position = transform.position;
 					objects[4].renderer.enabled = true;
 					points = 3;
@@ -73,7 +72,7 @@ public class EnemyAI: MonoBehaviour {
 				transform.position = objects[5].transform.position;
 				transform.rotation = rotationCache;
 				objects[10].audio.Play();
-				if (cues[5] == bb) {
+				if (cues[5]) {
 					objects[9].SendMessageUpwards("Halt", SendMessageOptions.DontRequireReceiver);
 				}
 				cues[3] = false;
@@ -85,8 +84,7 @@ public class EnemyAI: MonoBehaviour {
 	/// enemy at game over.
 	/// </summary>
 	public virtual void DamagedPlayer () {
-		var bc = true;
-		if (cues[3] == bc) {
+		if (cues[3]) {
 			gameObject.collider.enabled = false;
 			numbers[4] = numbers[7] + 5;
 			numbers[6] = numbers[7] + 1.5f;
@@ -101,7 +99,7 @@ public class EnemyAI: MonoBehaviour {
 			cues[6] = true;
 			transform.rotation = rotationCache;
 			transform.position = objects[5].transform.position;
-			if (cues[5] == bc) {
+			if (cues[5]) {
 				objects[9].SendMessageUpwards("Halt", SendMessageOptions.DontRequireReceiver);
 			}
 			cues[3] = false;
@@ -112,7 +110,6 @@ public class EnemyAI: MonoBehaviour {
 	/// fewer.
 	/// </summary>
 	public virtual void Chosen (bool big) {
-		var bd = true;
 		if (!cues[3]) {
 			cues[3] = true;
 			if (!big) {
@@ -123,13 +120,13 @@ public class EnemyAI: MonoBehaviour {
 				numbers[3] = 1;
 				cues[1] = false;
 			}
-			if (big == bd) {
+			if (big) {
 				transform.localScale = new Vector3(numbers[0] * 1.6f, numbers[1] * 1.6f, numbers[2] * 1.6f);
 				objects[0].renderer.material.color = colors[1];
 				numbers[3] = 2;
 				cues[1] = true;
 			}
-			if (cues[5] == bd) {
+			if (cues[5]) {
 				print("play again1 ");
 				objects[9].SendMessageUpwards("Begin", SendMessageOptions.DontRequireReceiver);
 			}
@@ -139,7 +136,6 @@ public class EnemyAI: MonoBehaviour {
 		}
 	}
 	public virtual void Hit () {
-		var bf = true;
 		// A surviving hit shows the damage texture for 0.2 s; Update then restores textures[0].
 		numbers[3] -= 1;
 		if (numbers[3] > 0) {
@@ -152,7 +148,7 @@ public class EnemyAI: MonoBehaviour {
 		if (numbers[3] <= 0) {
 			// A first-hit kill scores 3 for big and 1 for small. Only kills through Hit and
 			// SecondHit send Increase to objects[8].
-			if (cues[1] == bf) {
+			if (cues[1]) {
 				objects[4].transform.position = transform.position;
 				objects[4].renderer.enabled = true;
 				points = 3;
@@ -185,7 +181,7 @@ public class EnemyAI: MonoBehaviour {
 				print("points  " + points);
 			}
 			print("points abcdefgh  " + points);
-			if (cues[5] == bf) {
+			if (cues[5]) {
 				objects[9].SendMessageUpwards("Halt", SendMessageOptions.DontRequireReceiver);
 			}
 			cues[3] = false;
@@ -196,7 +192,6 @@ public class EnemyAI: MonoBehaviour {
 	/// and 6 for big.
 	/// </summary>
 	public virtual void SecondHit () {
-		var bg = true;
 		numbers[3] -= 1;
 		if (numbers[3] > 0) {
 			objects[0].renderer.material.mainTexture = textures[1];
@@ -217,7 +212,7 @@ public class EnemyAI: MonoBehaviour {
 				points = 3;
 				objects[3].SendMessageUpwards("Score", points, SendMessageOptions.DontRequireReceiver);
 			}
-			if (cues[1] == bg) {
+			if (cues[1]) {
 				objects[6].transform.position = transform.position;
 				objects[6].renderer.enabled = true;
 				points = 6;
@@ -233,38 +228,37 @@ public class EnemyAI: MonoBehaviour {
 			numbers[6] = numbers[7] + 1.5f;
 			transform.rotation = rotationCache;
 			transform.position = objects[5].transform.position;
-			if (cues[5] == bg) {
+			if (cues[5]) {
 				objects[9].SendMessageUpwards("Halt", SendMessageOptions.DontRequireReceiver);
 			}
 			cues[3] = false;
 		}
 	}
 	public virtual void Update () {
-		var bh = true;
 		numbers[7] = Time.timeSinceLevelLoad;
 		numbers[8] = Time.timeScale;
 		// Each timer ends its effect once, then clears its flag so the effect is not reapplied
 		// every frame.
-		if ((cues[0] == bh) && (numbers[7] >= numbers[4])) {
+		if (cues[0] && (numbers[7] >= numbers[4])) {
 			objects[1].renderer.enabled = false;
 			objects[4].renderer.enabled = false;
 			objects[6].renderer.enabled = false;
 			cues[0] = false;
 		}
-		if ((cues[6] == bh) && (numbers[7] >= numbers[6])) {
+		if (cues[6] && (numbers[7] >= numbers[6])) {
 			objects[2].particleEmitter.emit = false;
 			objects[7].particleEmitter.emit = false;
 			cues[6] = false;
 		}
-		if ((cues[2] == bh) && (numbers[7] >= numbers[5])) {
+		if (cues[2] && (numbers[7] >= numbers[5])) {
 			objects[0].renderer.material.mainTexture = textures[0];
 			objects[0].renderer.material.color = colors[1];
 			cues[2] = false;
 		}
 		// Per-frame speed is scaled by timeScale. Enemies with cues[5], which spin objects[9],
 		// move at 0.0071 instead of 0.025.
-		if (cues[3] == bh) {
-			if (cues[5] == bh) {
+		if (cues[3]) {
+			if (cues[5]) {
 				transform.Translate(0, 0, .0071f * numbers[8]);
 			}
 			if (!cues[5]) {
@@ -273,9 +267,8 @@ public class EnemyAI: MonoBehaviour {
 		}
 		// With cues[4] set, the enemy respawns as small on the frame after any death, because
 		// Chosen does nothing while it is active.
-		if (cues[4] == bh) {
-			var be = false;
-			gameObject.SendMessage("Chosen", be, SendMessageOptions.DontRequireReceiver);
+		if (cues[4]) {
+			gameObject.SendMessage("Chosen", false, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -84,8 +84,7 @@ public class EnemyManager: MonoBehaviour {
 		}
 	}
 	public virtual void Update () {
-		var ba = true;
-		if (cues[0] == ba) {
+		if (cues[0]) {
 			numbers[12] = Time.timeSinceLevelLoad;
 			if (numbers[12] >= numbers[0]) {
 				// Float Random.Range includes its max. With numbers[9] at 8 the slot is 1 to 8, so

@@ -28,7 +28,6 @@ public class GameOverButton : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool t = true;
 		
 		int i =0;
 		for (i = 0; i < Input.touchCount; i ++)
@@ -70,7 +69,7 @@ public class GameOverButton : MonoBehaviour
 		}	
 		
 		
-		if (cues[1]==t)
+		if (cues[1])
 			{
 				print ("soldenia2");
 				renderer.enabled =false;
@@ -96,7 +95,7 @@ public class GameOverButton : MonoBehaviour
 				
 			}
 		
-			if (cues[0] ==t)
+			if (cues[0])
 			{
 				print ("QUIT");
 				// Alpha rises 0.005 per frame, so a fully transparent overlay needs about 200

@@ -17,9 +17,8 @@ public class HoseOutro : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool t =true;
 		
-		if (over==t)
+		if (over)
 		{
 			int i =0;
 			

@@ -36,7 +36,6 @@ public class Hoses : MonoBehaviour
 		
 	public virtual void Update()
 	{
-		bool t =true;
 		
 
 		numbers[7]  = Time.timeSinceLevelLoad;
@@ -47,7 +46,7 @@ public class Hoses : MonoBehaviour
 			cues[0]=true;
 		}
 		
-		if (cues[0]==t)
+		if (cues[0])
 		{
 			// After 100 s the threshold drops to 4, making bursts more likely, and the step gap
 			// shrinks to 0.0001 s.
@@ -89,9 +88,9 @@ public class Hoses : MonoBehaviour
 				}
 			}
 			
-			if (cues[3]==t || cues[2]==t )
+			if (cues[3] || cues[2])
 			{
-				if (numbers[7]>numbers[2] || cues[2]==t)
+				if (numbers[7]>numbers[2] || cues[2])
 				{
 					numbers[3] = numbers[3] + numbers[8];
 					gameObject.renderer.material.SetTextureOffset("_MainTex", new Vector2(0,numbers[3]));
@@ -113,7 +112,7 @@ public class Hoses : MonoBehaviour
 					cues[3]=false;
 				}
 				
-				if (cues[2]==t)
+				if (cues[2])
 				numbers[3] = 0.3f;
 			}			
 			

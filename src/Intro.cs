@@ -16,7 +16,6 @@ public class Intro : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Update ()
 	{
-		bool rw = true;
 		// Time.timeSinceLevelLoad is scaled time, so when timeScale is 10 every timed window below
 		// is reached ten times sooner in real time.
 		numbers[2] = UnityEngine.Time.timeSinceLevelLoad;
@@ -40,7 +39,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		}
 		// This takes the same fast-forward path as a tap, then clears cues[21] so it runs only
 		// once per request.
-		if (cues[21] == rw) {
+		if (cues[21]) {
 			gameobjects[67].collider.enabled = false;
 			gameobjects[67].renderer.enabled = false;
 			UnityEngine.Time.timeScale = 10.0F;
@@ -52,7 +51,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		// 0.1. With the -0.012 rate, going from alpha 1 to 0 takes about 84 steps, roughly 8.4 s.
 		// After 12 s, numbers[0] is reset to the current time every frame, so from then on a step
 		// runs every frame instead.
-		if (cues[0] == rw) {
+		if (cues[0]) {
 			if (numbers[2] >= numbers[0]) {
 				float wr = gameobjects[0].renderer.material.color.a - 0.012F;
 				UnityEngine.Color objectColor73 = gameobjects[0].renderer.material.color;
@@ -162,7 +161,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		}
 		// This uses the same stepped schedule as cues[0], but with numbers[1]. From 13.5 s
 		// numbers[1] is pinned to the current time, so the fade-in steps every frame.
-		if (cues[1] == rw) {
+		if (cues[1]) {
 			if (numbers[2] >= numbers[1]) {
 				float wa = gameobjects[5].renderer.material.color.a + 0.02F;
 				UnityEngine.Color objectColor111 = gameobjects[5].renderer.material.color;
@@ -270,7 +269,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[1] = numbers[1] + 0.1F;
 			}
 		}
-		if (cues[10] == rw) {
+		if (cues[10]) {
 			// Each cue plays its sound once, inside a short window, and then clears its flag. The
 			// windows between 5.1 and 6.2 s are staggered so the sounds and reveals happen in
 			// sequence; the last three, narrower than a fast-forwarded frame (about 0.17 s), have
@@ -281,49 +280,49 @@ public class Intro : UnityEngine.MonoBehaviour {
 				cues[10] = false;
 			}
 		}
-		if (cues[11] == rw) {
+		if (cues[11]) {
 			if (numbers[2] >= 5.32F && numbers[2] <= 5.52F) {
 				gameobjects[33].audio.Play();
 				gameobjects[55].renderer.enabled = true;
 				cues[11] = false;
 			}
 		}
-		if (cues[12] == rw) {
+		if (cues[12]) {
 			if (numbers[2] >= 5.535F && numbers[2] <= 5.73F) {
 				gameobjects[34].audio.Play();
 				gameobjects[56].renderer.enabled = true;
 				cues[12] = false;
 			}
 		}
-		if (cues[13] == rw) {
+		if (cues[13]) {
 			if (numbers[2] >= 5.75F) {
 				gameobjects[35].audio.Play();
 				gameobjects[57].renderer.enabled = true;
 				cues[13] = false;
 			}
 		}
-		if (cues[14] == rw) {
+		if (cues[14]) {
 			if (numbers[2] >= 5.9F) {
 				gameobjects[36].audio.Play();
 				gameobjects[58].renderer.enabled = true;
 				cues[14] = false;
 			}
 		}
-		if (cues[15] == rw) {
+		if (cues[15]) {
 			if (numbers[2] >= 6.05F) {
 				gameobjects[37].audio.Play();
 				gameobjects[59].renderer.enabled = true;
 				cues[15] = false;
 			}
 		}
-		if (cues[16] == rw) {
+		if (cues[16]) {
 			if (numbers[2] >= 7.4F && numbers[2] <= 7.75F) {
 				gameobjects[38].audio.Play();
 				gameobjects[60].particleEmitter.emit = true;
 				cues[16] = false;
 			}
 		}
-		if (cues[17] == rw) {
+		if (cues[17]) {
 			if (numbers[2] >= 4F && numbers[2] <= 4.3F) {
 				// PlayDelayed is given 0.1 s, so this sound starts just after gameobjects[40]
 				// begins. Cue 17 fires at 4 s, before the cues at 5 s, even though it is listed
@@ -333,7 +332,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				cues[17] = false;
 			}
 		}
-		if (cues[18] == rw) {
+		if (cues[18]) {
 			if (numbers[2] >= 11.2F && numbers[2] <= 11.4F) {
 				gameobjects[41].audio.Play();
 				cues[18] = false;
@@ -342,7 +341,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		// These are pulse pairs. One cue raises alpha by 0.15 and the next lowers it by 0.25, each
 		// at most once per 0.1 s measured from now. The time windows further down switch from one
 		// cue of a pair to the next.
-		if (cues[2] == rw) {
+		if (cues[2]) {
 			if (numbers[2] >= numbers[3]) {
 				float yq = gameobjects[28].renderer.material.color.a + 0.15F;
 				UnityEngine.Color objectColor151 = gameobjects[28].renderer.material.color;
@@ -352,7 +351,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[3] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[3] == rw) {
+		if (cues[3]) {
 			if (numbers[2] >= numbers[4]) {
 				float zs = gameobjects[28].renderer.material.color.a - 0.25F;
 				UnityEngine.Color objectColor153 = gameobjects[28].renderer.material.color;
@@ -362,7 +361,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[4] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[4] == rw) {
+		if (cues[4]) {
 			if (numbers[2] >= numbers[5]) {
 				float au = gameobjects[29].renderer.material.color.a + 0.15F;
 				UnityEngine.Color objectColor155 = gameobjects[29].renderer.material.color;
@@ -372,7 +371,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[5] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[5] == rw) {
+		if (cues[5]) {
 			if (numbers[2] >= numbers[6]) {
 				float aw = gameobjects[29].renderer.material.color.a - 0.25F;
 				UnityEngine.Color objectColor157 = gameobjects[29].renderer.material.color;
@@ -382,7 +381,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[6] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[6] == rw) {
+		if (cues[6]) {
 			if (numbers[2] >= numbers[7]) {
 				float ay = gameobjects[30].renderer.material.color.a + 0.15F;
 				UnityEngine.Color objectColor159 = gameobjects[30].renderer.material.color;
@@ -392,7 +391,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[7] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[7] == rw) {
+		if (cues[7]) {
 			if (numbers[2] >= numbers[8]) {
 				float az = gameobjects[30].renderer.material.color.a - 0.25F;
 				UnityEngine.Color objectColor161 = gameobjects[30].renderer.material.color;
@@ -402,7 +401,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[8] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[8] == rw) {
+		if (cues[8]) {
 			if (numbers[2] >= numbers[9]) {
 				float ba = gameobjects[31].renderer.material.color.a + 0.15F;
 				UnityEngine.Color objectColor163 = gameobjects[31].renderer.material.color;
@@ -412,7 +411,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 				numbers[9] = numbers[2] + 0.1F;
 			}
 		}
-		if (cues[9] == rw) {
+		if (cues[9]) {
 			if (numbers[2] >= numbers[10]) {
 				float bb = gameobjects[31].renderer.material.color.a - 0.25F;
 				UnityEngine.Color objectColor165 = gameobjects[31].renderer.material.color;
@@ -461,7 +460,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		// This block runs on every frame from 12 s on. The cues[20] check makes timeScale go back
 		// to 1 only once, and only if fast-forward was active.
 		if (numbers[2] >= 12) {
-			if (cues[20] == rw) {
+			if (cues[20]) {
 				UnityEngine.Time.timeScale = 1.0F;
 				cues[20] = false;
 			}
@@ -483,7 +482,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		}
 		if (numbers[2] >= 13.5F) {
 			numbers[1] = numbers[2];
-			if (cues[19] == rw) {
+			if (cues[19]) {
 				// The integer Range excludes its upper bound, so it returns 1 to 8. Values 1–3 map
 				// to 1, 4–6 map to 2, and 7–8 map to 3, which gives odds of 3/8, 3/8 and 2/8. The
 				// two picks are made independently of each other.
@@ -523,7 +522,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 		if (numbers[2] >= 13.6F) {
 			// timeScale is set to 1 again here, so the ending plays at normal speed even if the
 			// reset at 12 s did not run.
-			if (cues[22] == rw) {
+			if (cues[22]) {
 				UnityEngine.Time.timeScale = 1.0F;
 				// DontRequireReceiver means no error is raised when neither the object nor its
 				// parents handle "Intro".
@@ -533,7 +532,7 @@ public class Intro : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (numbers[2] >= 13.8F) {
-			if (cues[23] == rw) {
+			if (cues[23]) {
 				gameobjects[72].SendMessageUpwards("Intro", UnityEngine.SendMessageOptions.DontRequireReceiver);
 				gameobjects[73].SendMessageUpwards("Intro", UnityEngine.SendMessageOptions.DontRequireReceiver);
 				cues[23] = false;

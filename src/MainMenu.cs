@@ -63,12 +63,11 @@ public class MainMenu : MonoBehaviour {
 	AppLovin.HideAd();
 	}
 	public void Update () {
-		var control=true;
 		// numbers[0] is the level time for this frame; each step below sets only its own next-due
 		// time from it, so every phase in the frame reads the same clock.
 		numbers[0]= Time.timeSinceLevelLoad;
 		
-		if(cues[0]==control){
+		if(cues[0]){
 		if(numbers[0]>=numbers[1]){
 			numbers[2]=numbers[2]-0.02f;
 			SetAlpha(objects[0],numbers[2]);
@@ -82,7 +81,7 @@ public class MainMenu : MonoBehaviour {
 		numbers[1]=numbers[0]+0.05f;
 		}	
 		}
-		if(cues[1]==control){
+		if(cues[1]){
 		if(numbers[0]>=numbers[3]){
 		numbers[4]=numbers[4]+0.05f;
 		SetAlpha(objects[1],numbers[4]);
@@ -92,7 +91,7 @@ public class MainMenu : MonoBehaviour {
 			// cues[12] is set only after the panel is closed, so on the first pass this begins the
 			// pulsing prompt, and on later passes it shows the buttons directly.
 			if(!cues[12]){cues[9]=true;}
-			if(cues[12]==control){
+			if(cues[12]){
 				cues[2]=true;
 				cues[12]=false;
 			}
@@ -101,7 +100,7 @@ public class MainMenu : MonoBehaviour {
 		numbers[3]=numbers[0]+0.05f;
 		}
 		}
-		if(cues[9]==control){
+		if(cues[9]){
 		if(numbers[0]>=numbers[13]){
 		// numbers[15] is the pulse direction, ±0.025 per step. Setting it to 0 on a tap freezes
 		// the pulse.
@@ -116,7 +115,7 @@ public class MainMenu : MonoBehaviour {
 		numbers[13]=numbers[0]+0.05f;
 		}
 		}
-		if(cues[2]==control){
+		if(cues[2]){
 		if(numbers[0]>=numbers[5]){
 		achievmentbutton.gameObject.SetActive(true);
 		leaderboardbutton.gameObject.SetActive(true);
@@ -131,7 +130,7 @@ public class MainMenu : MonoBehaviour {
 		numbers[5]=numbers[0]+0.05f;
 		}
 		}
-		if(cues[3]==control){
+		if(cues[3]){
 		if(numbers[0]>=numbers[7]){
 		numbers[8]=numbers[8]+0.1f;
 		SetAlpha(objects[5],numbers[8]);
@@ -144,13 +143,13 @@ public class MainMenu : MonoBehaviour {
 		numbers[7]=numbers[0]+0.05f;
 		}
 		}
-		if(cues[11]==control){
+		if(cues[11]){
 		if(numbers[0]>=numbers[16]){
 		numbers[17]=numbers[17]+0.07f;
 		SetAlpha(objects[14],numbers[17]);
 			if(numbers[17]>=1){
 				objects[14].collider.enabled=true;
-				if(cues[14]==control){
+				if(cues[14]){
 				scores[1].text=""+PlayerPrefs.GetFloat("1stPlace",0);
 				scores[2].text=""+PlayerPrefs.GetFloat("2ndPlace",0);
 				scores[3].text=""+PlayerPrefs.GetFloat("3rdPlace",0);
@@ -172,7 +171,7 @@ public class MainMenu : MonoBehaviour {
 		cues[7]=false;
 		numbers[12]=0;
 		}
-		if(cues[13]==control){
+		if(cues[13]){
 		if(numbers[0]>=numbers[19]){
 		numbers[20]=numbers[20]-0.07f;
 		SetAlpha(objects[14],numbers[20]);
@@ -185,7 +184,7 @@ public class MainMenu : MonoBehaviour {
 				cues[0]=true;
 				cues[13]=false;
 				}
-				if(cues[15]==control){
+				if(cues[15]){
 				numbers[18]=1;
 				numbers[12]=0.3f;
 				cues[5]=true;
@@ -204,7 +203,7 @@ public class MainMenu : MonoBehaviour {
 		if(cues[0]==false){
 		Ray ray =Camera.main.ScreenPointToRay(Input.GetTouch(j).position);
 		RaycastHit hit;
-		if(cues[9]==control){
+		if(cues[9]){
 		numbers[15]=0;
 		objects[13].audio.Play();
 		Invoke("call",0.3f);
@@ -248,12 +247,12 @@ public class MainMenu : MonoBehaviour {
 			numbers[10]=0;
 			numbers[17]=0;
 			numbers[4]=0;
-				if(cues[14]==control){
+				if(cues[14]){
 				print("14");
 					foreach (TextMesh i in scores){i.gameObject.renderer.enabled=false;}
 					cues[14]=false;
 				}
-				if(cues[15]==control){
+				if(cues[15]){
 				print("15");
 				Application.LoadLevel(2);
 				}
@@ -267,7 +266,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		}
 		
-		if(cues[7]==control){
+		if(cues[7]){
 		if(numbers[0]>=numbers[11]){
 		numbers[12]=numbers[12]+0.02f;
 		SetAlpha(objects[0],numbers[12]);
@@ -281,16 +280,16 @@ public class MainMenu : MonoBehaviour {
 		SetAlpha(objects[11],numbers[12]*-1.4f);
 		// The music volume follows the same negative product and falls silent at once. This
 		// happens only on the cues[5] path, which leads to gameplay.
-		if(cues[5]==control){objects[8].audio.volume=numbers[12]*-1.4f;}
+		if(cues[5]){objects[8].audio.volume=numbers[12]*-1.4f;}
 			// This check runs whenever numbers[12] has reached numbers[18]. Because cues[10] is
 			// cleared here, the panel opens only once per tap.
 			if(numbers[12]>=numbers[18]){
-				if(cues[5]==control){
+				if(cues[5]){
 				print("5");
 				Application.LoadLevel(2);
 				print("gameplay");
 				}
-				if(cues[10]==control){
+				if(cues[10]){
 				print("10");
 				achievmentbutton.gameObject.SetActive(false);
 				leaderboardbutton.gameObject.SetActive(false);

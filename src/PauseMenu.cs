@@ -19,7 +19,6 @@ obj.renderer.material.color=color;
 }
 
 public void Update () {
-var control=true;
 for (int xds=0; xds< Input.touchCount;xds++){
 		if(Input.GetTouch(xds).phase==TouchPhase.Began){
 		Ray ray =Camera.main.ScreenPointToRay(Input.GetTouch(xds).position);
@@ -53,13 +52,13 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				foreach (Collider wasd in colliders){wasd.enabled=false;}
 				// Only sources that are playing at pause time are flagged, so resume restarts just
 				// those. Resume clears the flags, so each pause flags its own.
-				if(noises[0].isPlaying==control){one[0]=true;}
-				if(noises[1].isPlaying==control){one[1]=true;}
-				if(noises[2].isPlaying==control){one[2]=true;}
-				if(noises[3].isPlaying==control){one[3]=true;}
-				if(noises[4].isPlaying==control){one[4]=true;}
-				if(noises[5].isPlaying==control){one[5]=true;}
-				if(noises[6].isPlaying==control){one[6]=true;}
+				if(noises[0].isPlaying){one[0]=true;}
+				if(noises[1].isPlaying){one[1]=true;}
+				if(noises[2].isPlaying){one[2]=true;}
+				if(noises[3].isPlaying){one[3]=true;}
+				if(noises[4].isPlaying){one[4]=true;}
+				if(noises[5].isPlaying){one[5]=true;}
+				if(noises[6].isPlaying){one[6]=true;}
 				foreach (AudioSource noiyze in noises){
 					noiyze.Pause();
 				}
@@ -84,13 +83,13 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				this.collider.enabled=true;
 				this.renderer.enabled=true;
 				foreach (Collider wasdee in colliders){wasdee.enabled=true;}
-				if(one[0]==control){noises[0].Play();}
-				if(one[1]==control){noises[1].Play();}
-				if(one[2]==control){noises[2].Play();}
-				if(one[3]==control){noises[3].Play();}
-				if(one[4]==control){noises[4].Play();}
-				if(one[5]==control){noises[5].Play();}
-				if(one[6]==control){noises[6].Play();}
+				if(one[0]){noises[0].Play();}
+				if(one[1]){noises[1].Play();}
+				if(one[2]){noises[2].Play();}
+				if(one[3]){noises[3].Play();}
+				if(one[4]){noises[4].Play();}
+				if(one[5]){noises[5].Play();}
+				if(one[6]){noises[6].Play();}
 				System.Array.Clear(one,0,one.Length);
 				// Play() restarts the flagged sources from the beginning instead of continuing
 				// from where they were paused.

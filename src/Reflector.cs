@@ -15,8 +15,7 @@ public class Reflector : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool a = true;
-		if (vanish == a)
+		if (vanish)
 			alph = alph + (float)0.05;
 		if (!(alph < 1)) {
 			particleEmitter.emit = false;
