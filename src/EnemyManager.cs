@@ -30,13 +30,12 @@ public class EnemyManager: MonoBehaviour {
 		print("started");
 		if (!TimeAchievementOnce) {
 			TimeAchievementOnce = true;
-			var gl = null as int[];
-			gl = new int[3];
-			gl[0] = 180;
-			gl[1] = 300;
-			gl[2] = 3600;
+			var spans = new int[3];
+			spans[0] = 180;
+			spans[1] = 300;
+			spans[2] = 3600;
 			// The values are sent to TimerOn in seconds-like units: 180, 300 and 3600.
-			uiroot.SendMessage("TimerOn", gl);
+			uiroot.SendMessage("TimerOn", spans);
 		}
 		// numbers[12] is the last recorded time, so the first wave spawns on the next Update.
 		numbers[0] = numbers[12];
@@ -46,41 +45,23 @@ public class EnemyManager: MonoBehaviour {
 		// Stopping the spawner first keeps a wave from being chosen while enemies are being
 		// cleared.
 		cues[0] = false;
-		var ah = type1;
-		var ai = 0;
-		var aj = ah.Length;
-		for (;ai<aj; ++ai) {
-			ah[ai].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type1) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
-		var ak = type2;
-		var al = 0;
-		var am = ak.Length;
-		for (;al<am; ++al) {
-			ak[al].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type2) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
-		var an = type3;
-		var ao = 0;
-		var ap = an.Length;
-		for (;ao<ap; ++ao) {
-			an[ao].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type3) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
-		var aq = type4;
-		var ar = 0;
-		var au = aq.Length;
-		for (;ar<au; ++ar) {
-			aq[ar].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type4) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
-		var at = type5;
-		var av = 0;
-		var aw = at.Length;
-		for (;av<aw; ++av) {
-			at[av].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type5) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
-		var ax = type6;
-		var ay = 0;
-		var az = ax.Length;
-		for (;ay<az; ++ay) {
-			ax[ay].SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject pooled in type6) {
+			pooled.SendMessageUpwards("DamagedPlayer", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	public virtual void Update () {

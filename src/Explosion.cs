@@ -343,12 +343,10 @@ public class Explosion : MonoBehaviour
 		{
 			int i = 0;
 			
-			GameObject[] gameObjects;
-			gameObjects = explosionSphere;
 				
-			for (i= 0; i <gameObjects.Length; i++)
+			for (i= 0; i <explosionSphere.Length; i++)
 			{
-				gameObjects[i].renderer.enabled =false;
+				explosionSphere[i].renderer.enabled =false;
 			}
 		
 		

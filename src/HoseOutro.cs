@@ -22,16 +22,14 @@ public class HoseOutro : MonoBehaviour
 		{
 			int i =0;
 			
-			GameObject[] gameObject;
-			gameObject = hoses;
 				
-			for (i=0; i <gameObject.Length; i++)
+			for (i=0; i <hoses.Length; i++)
 			{	
-				float alpha = gameObject[i].renderer.material.color.a - 0.025f;
+				float alpha = hoses[i].renderer.material.color.a - 0.025f;
 				
-				Color c = gameObject[i].renderer.material.color;
+				Color c = hoses[i].renderer.material.color;
 				c.a = alpha;
-				gameObject[i].renderer.material.color = c;
+				hoses[i].renderer.material.color = c;
 			}
 			
 			// All hoses are hidden once the fade has taken hoses[1] to zero alpha.
@@ -39,13 +37,11 @@ public class HoseOutro : MonoBehaviour
 			{
 				int i1 =0;
 			
-				GameObject[] gameObjects;
-				gameObjects = hoses;
 				
-				for (i1=0; i1 <gameObjects.Length; i1++)
+				for (i1=0; i1 <hoses.Length; i1++)
 				{	
 					
-					gameObjects[i1].renderer.enabled = false;
+					hoses[i1].renderer.enabled = false;
 				}
 			}
 			
