@@ -106,13 +106,13 @@ public class AmmoAI: MonoBehaviour {
 		if (!cues[1]) {
 			// Fires only on a touch that began on the launcher collider (objects[1]) and only
 			// while not locked or in flight.
-			for (var bd = 0; bd < Input.touchCount; ++bd) {
-				if (Input.GetTouch(bd).phase == TouchPhase.Began) {
+			for (var i = 0; i < Input.touchCount; ++i) {
+				if (Input.GetTouch(i).phase == TouchPhase.Began) {
 					if (!cues[0]) {
-						var az = Camera.main.ScreenPointToRay(
-						Input.GetTouch(bd).position);
-						var ba = new RaycastHit();
-						if (objects[1].collider.Raycast(az, out ba, 9000)) {
+						var ray = Camera.main.ScreenPointToRay(
+						Input.GetTouch(i).position);
+						var hit = new RaycastHit();
+						if (objects[1].collider.Raycast(ray, out hit, 9000)) {
 							collider.enabled = true;
 							objects[3].renderer.enabled = true;
 							objects[5].renderer.enabled = true;

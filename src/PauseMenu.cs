@@ -19,9 +19,9 @@ obj.renderer.material.color=color;
 }
 
 public void Update () {
-for (int xds=0; xds< Input.touchCount;xds++){
-		if(Input.GetTouch(xds).phase==TouchPhase.Began){
-		Ray ray =Camera.main.ScreenPointToRay(Input.GetTouch(xds).position);
+for (int i=0; i< Input.touchCount;i++){
+		if(Input.GetTouch(i).phase==TouchPhase.Began){
+		Ray ray =Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 		RaycastHit hit;
 			// A single touch can hit both the pause and resume colliders in one frame, and this
 			// branch disables the pause collider before the resume check runs.
@@ -49,7 +49,7 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				objects[6].audio.Play();
 				paws=true;
 				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
-				foreach (Collider wasd in colliders){wasd.enabled=false;}
+				foreach (Collider c in colliders){c.enabled=false;}
 				// Only sources that are playing at pause time are flagged, so resume restarts just
 				// those. Resume clears the flags, so each pause flags its own.
 				if(noises[0].isPlaying){one[0]=true;}
@@ -59,8 +59,8 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				if(noises[4].isPlaying){one[4]=true;}
 				if(noises[5].isPlaying){one[5]=true;}
 				if(noises[6].isPlaying){one[6]=true;}
-				foreach (AudioSource noiyze in noises){
-					noiyze.Pause();
+				foreach (AudioSource noise in noises){
+					noise.Pause();
 				}
 				// The previous scale is saved before it is zeroed, so resume restores it. A second
 				// pause without a resume in between would save 0.
@@ -82,7 +82,7 @@ for (int xds=0; xds< Input.touchCount;xds++){
 				objects[5].renderer.enabled=false;
 				this.collider.enabled=true;
 				this.renderer.enabled=true;
-				foreach (Collider wasdee in colliders){wasdee.enabled=true;}
+				foreach (Collider c in colliders){c.enabled=true;}
 				if(one[0]){noises[0].Play();}
 				if(one[1]){noises[1].Play();}
 				if(one[2]){noises[2].Play();}
