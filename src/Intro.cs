@@ -5,9 +5,6 @@ public class Intro : UnityEngine.MonoBehaviour {
 	public float[] numbers;
 	public UnityEngine.GameObject[] gameobjects;
 	public bool[] cues;
-	public Intro ()
-	{
-	}
 	public virtual void Start ()
 	{
 		// Time.timeScale persists across scene loads, so a fast-forward left at 10 elsewhere would
@@ -574,8 +571,5 @@ public class Intro : UnityEngine.MonoBehaviour {
 			UnityEngine.Object.Destroy(gameobjects[67]);
 			UnityEngine.Object.Destroy(gameObject);
 		}
-	}
-	public virtual void Main ()
-	{
 	}
 }

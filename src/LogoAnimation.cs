@@ -15,10 +15,9 @@ public class LogoAnimation: MonoBehaviour {
 		if (cues[1]) {
 			if (numbers[0] > numbers[1]) {
 				numbers[2] -= .02f;
-				var z = numbers[2];
-				var aa = objects[0].renderer.material.color;
-				aa.a = z;
-				objects[0].renderer.material.color = aa;
+				var color = objects[0].renderer.material.color;
+				color.a = numbers[2];
+				objects[0].renderer.material.color = color;
 				numbers[1] += .008f;
 			}
 			// Once faded out, the step clock restarts from zero for the pause phase.
@@ -43,10 +42,9 @@ public class LogoAnimation: MonoBehaviour {
 		if (cues[3]) {
 			if (numbers[0] > numbers[4]) {
 				numbers[3] += .02f;
-				var l = numbers[3];
-				var m = objects[1].renderer.material.color;
-				m.a = l;
-				objects[1].renderer.material.color = m;
+				var color = objects[1].renderer.material.color;
+				color.a = numbers[3];
+				objects[1].renderer.material.color = color;
 				numbers[4] += .02f;
 			}
 			if (numbers[3] >= 1) {
