@@ -16,7 +16,7 @@ public class Reflector : MonoBehaviour {
 	
 	public virtual void Update() {
 		if (vanish)
-			alph = alph + (float)0.05;
+			alph = alph + 0.05f;
 		if (!(alph < 1)) {
 			particleEmitter.emit = false;
 			collider.enabled = false;

@@ -4,7 +4,7 @@ using UnityEngine;
 [AddComponentMenu("Camera-Control/Smooth Look At")]
 public class SmoothLookAt : MonoBehaviour {
 	public Transform target;
-	public float damping = (float)6;
+	public float damping = 6;
 	public bool smooth = true;
 	public virtual void LateUpdate() {
 		if (target)

@@ -29,13 +29,13 @@ public class SuperAttack : MonoBehaviour {
 			transforms[0].localScale = v;
 			transforms[0].gameObject.renderer.enabled = true;
 			if (!(numbers[0] < numbers[1])) {
-				numbers[3] = numbers[6] + (float)0.025;
+				numbers[3] = numbers[6] + 0.025f;
 				cues[4] = false;
 				cues[1] = true;
 				numbers[0] = 0;
 				transforms[0].gameObject.renderer.enabled = false;
 				Vector3 v0 = transforms[0].localScale;
-				v0.z = (float)0.0001;
+				v0.z = 0.0001f;
 				transforms[0].localScale = v0;
 				// Each super attack raises the charges needed by 3, e.g. 5 then 8, and rescales
 				// the step to match.
@@ -43,8 +43,8 @@ public class SuperAttack : MonoBehaviour {
 				numbers[2] = 1 / numbers[1];
 				transforms[3].particleEmitter.emit = true;
 				inv = true;
-				transforms[9].gameObject.audio.pitch = (float)1.2;
-				transforms[9].gameObject.audio.PlayDelayed((float)1);
+				transforms[9].gameObject.audio.pitch = 1.2f;
+				transforms[9].gameObject.audio.PlayDelayed(1);
 				transforms[6].SendMessageUpwards("Invincible", inv, SendMessageOptions.DontRequireReceiver);
 			}
 		}
@@ -57,7 +57,7 @@ public class SuperAttack : MonoBehaviour {
 		if (cues[1] && !cues[0] && !(numbers[6] < numbers[3])) {
 			numbers[5] = numbers[5] + 1;
 			if (!(transforms[6].gameObject.animation.IsPlaying("Attack") || numbers[5] > 20)) {
-				transforms[6].gameObject.animation.CrossFade("Attack", (float)0.2);
+				transforms[6].gameObject.animation.CrossFade("Attack", 0.2f);
 				transforms[5].particleEmitter.emit = true;
 			}
 			if (!(numbers[5] < 40)) {
@@ -66,18 +66,18 @@ public class SuperAttack : MonoBehaviour {
 					cues[4] = true;
 				}
 				// The shield in transforms[2] grows 0.3 per step, reaching 24 by step 119.
-				numbers[4] = numbers[4] + (float)0.3;
+				numbers[4] = numbers[4] + 0.3f;
 				transforms[2].localScale = new Vector3(numbers[4], numbers[4], numbers[4]);
 				transforms[4].particleEmitter.emit = true;
 				transforms[5].particleEmitter.emit = false;
 				transforms[3].particleEmitter.emit = false;
 			}
 			if (!(numbers[5] < 120)) {
-				transforms[2].localScale = new Vector3((float)0, (float)0, (float)0);
+				transforms[2].localScale = new Vector3(0, 0, 0);
 				transforms[4].particleEmitter.emit = false;
 				inv = false;
 				transforms[6].SendMessageUpwards("Invincible", inv, SendMessageOptions.DontRequireReceiver);
-				transforms[6].gameObject.animation.CrossFade("Idle", (float)0.3);
+				transforms[6].gameObject.animation.CrossFade("Idle", 0.3f);
 				cues[2] = true;
 				if (!PlayerPrefs.HasKey("superattackscounter")) {
 					PlayerPrefs.SetInt("superattackscounter", 1);
@@ -87,10 +87,10 @@ public class SuperAttack : MonoBehaviour {
 					print("superattackscounter-" + PlayerPrefs.GetInt("superattackscounter"));
 				}
 				if (PlayerPrefs.GetInt("superattackscounter") >= 100)
-					Social.ReportProgress("ACHIEVEMENT_SUPER_ATTACKS_100", (float)100, delegate(bool success) {
+					Social.ReportProgress("ACHIEVEMENT_SUPER_ATTACKS_100", 100, delegate(bool success) {
 					});
 			}
-			numbers[3] = numbers[6] + (float)0.025;
+			numbers[3] = numbers[6] + 0.025f;
 		}
 		// cues[2] resets the attack; GameOver also sets it so an attack in progress is cancelled.
 		if (cues[2]) {
