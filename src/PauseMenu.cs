@@ -9,7 +9,7 @@ public Collider[] colliders;
 public AudioSource[] noises;
 public bool[] one;
 public float timescale;
-public bool paws;
+public bool paused;
 public GameObject uiroot;
 
 private static void SetAlpha(GameObject obj, float alpha){
@@ -47,8 +47,8 @@ for (int i=0; i< Input.touchCount;i++){
 				this.collider.enabled=false;
 				this.renderer.enabled=false;
 				objects[6].audio.Play();
-				paws=true;
-				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
+				paused=true;
+				objects[7].SendMessageUpwards("Paused",paused,SendMessageOptions.DontRequireReceiver);
 				foreach (Collider c in colliders){c.enabled=false;}
 				// Only sources that are playing at pause time are flagged, so resume restarts just
 				// those. Resume clears the flags, so each pause flags its own.
@@ -94,8 +94,8 @@ for (int i=0; i< Input.touchCount;i++){
 				// Play() restarts the flagged sources from the beginning instead of continuing
 				// from where they were paused.
 				Time.timeScale=timescale;
-				paws=false;
-				objects[7].SendMessageUpwards("Paused",paws,SendMessageOptions.DontRequireReceiver);
+				paused=false;
+				objects[7].SendMessageUpwards("Paused",paused,SendMessageOptions.DontRequireReceiver);
 
 			}
 		}

@@ -30,8 +30,8 @@ public class PlayerMechanics : MonoBehaviour {
 		objects[32].audio.Play();
 		objects[33].audio.PlayDelayed((float)18.15);
 	}
-	public virtual void Paused(bool paws) {
-		cues[5] = paws;
+	public virtual void Paused(bool paused) {
+		cues[5] = paused;
 	}
 	/// <summary>
 	/// cues[1] blocks all damage in OnTriggerEnter while set.

@@ -10,7 +10,7 @@ public class TimeAchievement : MonoBehaviour {
 	public bool[] cues;
 	public float myTimer;
 	public bool counting;
-	public bool paws;
+	public bool paused;
 	public float lastTime;
 
 	public virtual void TimerOn(int[] spans) {
@@ -20,10 +20,10 @@ public class TimeAchievement : MonoBehaviour {
 		counting = true;
 	}
 	public virtual void Pausecontrol() {
-		paws = true;
+		paused = true;
 	}
 	public virtual void Resumecontrol() {
-		paws = false;
+		paused = false;
 	}
 	public virtual void TimerOff() {
 		counting = false;
@@ -31,7 +31,7 @@ public class TimeAchievement : MonoBehaviour {
 	public virtual void Update() {
 		// Real time, so the game's speed-up and slow motion leave the count alone.
 		float now = Time.realtimeSinceStartup;
-		if (counting && !paws) {
+		if (counting && !paused) {
 			myTimer += now - lastTime;
 			for (int i = 0; i < spans.Length; i++) {
 				if (!cues[i] && myTimer >= spans[i]) {
